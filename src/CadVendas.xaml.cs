@@ -385,14 +385,14 @@ namespace Cadastro_DB
             }
 
 
-            if (this.inputMeioPagamento.SelectedIndex == -1)
+            if (this.inputNomeColaborador.SelectedIndex == -1)
             {
                 this.inputNomeCliente.Focus();
                 isEmpty = true;
             }
             else
             {
-                this.inputMeioPagamento.ClearValue(Control.BorderBrushProperty);
+                this.inputNomeColaborador.ClearValue(Control.BorderBrushProperty);
             }
 
             return isEmpty;

@@ -1,0 +1,12 @@
+namespace Autenticacao
+{
+    public enum RetornosLogin
+    {
+        usuarioNaoExiste,
+        usuarioBloqueado,
+        usuarioBloqueadoPelaRegras,
+        usuarioInativo,
+        senhaIncorreta,
+        autenticacaoRealizada
+    }
+}
