@@ -10,7 +10,7 @@ namespace Entidades
     /// </summary>
     public static class Conexao
     {
-        public const string stringConexao = "Server=localhost;Database=cadastro_db;User ID=cadastro_db;Password=cadastro_db";
+        private const string stringConexao = "Server=localhost;Database=cadastro_db;User ID=cadastro_db;Password=cadastro_db";
 
         private static T usarComando<T>(string sql, MySqlParameter[] parametros, Func<MySqlCommand, T> acao)
         {
