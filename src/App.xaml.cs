@@ -19,12 +19,12 @@ namespace Cadastro_DB
 
         public App()
         {
-            telaLogin = new TelaLogin();
-            telaLogin.Show();
             FrameworkElement.LanguageProperty.OverrideMetadata(
               typeof(FrameworkElement),
               new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(
                 CultureInfo.CurrentCulture.IetfLanguageTag)));
+            telaLogin = new TelaLogin();
+            telaLogin.Show();
         }
 
         //CADVENDAS

@@ -101,16 +101,22 @@ namespace Cadastro_DB
         {
             if (usuarioAtual != null)
             {
+                short tentativas;
+                if (!short.TryParse(inputTentativas.Text, out tentativas))
+                {
+                    MessageBox.Show("Preencha o campo de tentativas incorretas com um número!", "Campo incompleto", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
                 usuarioAtual.nome = inputNome.Text;
                 usuarioAtual.senha = inputSenha.Password;
-                usuarioAtual.qtd_incorretas = Convert.ToInt16(inputTentativas.Text);
+                usuarioAtual.qtd_incorretas = tentativas;
                 usuarioAtual.isBloqueado = checkBlock.IsChecked.GetValueOrDefault();
 
                 if (interfaceDAO.atualizar(usuarioAtual))
                 {
+                    MessageBox.Show(String.Format("O usuario {0} foi alterado com sucesso!", inputLogin.Text), "sucesso", MessageBoxButton.OK, MessageBoxImage.Information);
                     AtualizarGridView();
                     limpar();
-                    MessageBox.Show(String.Format("O usuario {0} foi alterado com sucesso!", inputLogin.Text), "sucesso", MessageBoxButton.OK, MessageBoxImage.Information);
                 }
                 else
                 {

@@ -70,8 +70,12 @@ namespace Cadastro_DB
             mpAtual = int.TryParse(idText.Text, out id) ? interfaceDao.pesqMp(id) : null;
             if (mpAtual != null)
             {
-                // The name is not checked here, so an empty name can be saved by an edit even
-                // though insert rejects it.
+                // An empty name is refused, as on insert.
+                if (nomeText.Text == string.Empty)
+                {
+                    MessageBox.Show("Preencha o campo para alterar esse produto.", "Campo incompleto", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
                 mpAtual.nome = nomeText.Text;
                 if (interfaceDao.alterar(mpAtual))
                 {

@@ -333,8 +333,8 @@ namespace Cadastro_DB
 
         /// <summary>
         /// Returns true when something is missing, so callers proceed only on false. Client and
-        /// value get a red border when empty. The combos only flag the result and move focus to the
-        /// client field.
+        /// value get a red border when empty, the value also when it is not a number. The combos
+        /// only flag the result and move focus to the client field.
         /// </summary>
         public bool validarCampos()
         {
@@ -351,7 +351,7 @@ namespace Cadastro_DB
                 this.inputNomeCliente.ClearValue(Control.BorderBrushProperty);
             }
 
-            if (this.inputValor.Text == string.Empty)
+            if (!double.TryParse(this.inputValor.Text.Replace("R$", ""), out _))
             {
                 this.inputValor.BorderBrush = Brushes.Red;
                 this.inputNomeCliente.Focus();
@@ -472,13 +472,14 @@ namespace Cadastro_DB
                 if (!this.validarCampos())
                 {
                     double valor = Convert.ToDouble(this.inputValor.Text.Replace("R$", ""));
+                    bool valorSalvo = Convert.ToDecimal(valor) == this.vendaAtual.valor && this.vendaAtual.meiosPagamento.id == this.mpAtual.id;
                     this.vendaAtual.colaborador = this.colaboradorAtual;
                     this.vendaAtual.meiosPagamento = this.mpAtual;
                     this.vendaAtual.servicosProdutos = this.spAtual;
                     this.vendaAtual.nome_cliente = this.inputNomeCliente.Text;
-                    // The same 1.9% deduction as on insert is applied again on update, based on
-                    // the value currently in the text box.
-                    this.vendaAtual.valor = (this.inputMeioPagamento.SelectedIndex == 2) ? Convert.ToDecimal(valor - (valor * 0.019)) : Convert.ToDecimal(this.inputValor.Text.Replace("R$", ""));
+                    // The same 1.9% deduction as on insert, unless the box still holds the saved
+                    // value of a sale saved with this payment method, which already has it.
+                    this.vendaAtual.valor = (this.inputMeioPagamento.SelectedIndex == 2 && !valorSalvo) ? Convert.ToDecimal(valor - (valor * 0.019)) : Convert.ToDecimal(this.inputValor.Text.Replace("R$", ""));
 
                     if (this.interfaceVenda.alterar(this.vendaAtual))
                     {
@@ -566,6 +567,11 @@ namespace Cadastro_DB
 
         private void parcelas_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // A cleared selection (limpar, or another payment method) is no instalment choice.
+            if (this.parcelas.SelectedIndex == -1)
+            {
+                return;
+            }
             if(this.inputValor.Text == string.Empty)
             {
                 this.inputValor.BorderBrush = Brushes.Red;

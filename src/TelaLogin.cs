@@ -25,14 +25,16 @@ namespace Cadastro_DB
         {
             try
             {
-                Ping ping = new Ping();
-                PingReply resposta = ping.Send("www.google.com");
-                if (resposta.Status == IPStatus.Success)
+                using (Ping ping = new Ping())
                 {
-                    return true;
-                }
+                    PingReply resposta = ping.Send("www.google.com");
+                    if (resposta.Status == IPStatus.Success)
+                    {
+                        return true;
+                    }
 
-                return false;
+                    return false;
+                }
             }
             catch
             {
@@ -47,8 +49,15 @@ namespace Cadastro_DB
                 //Apaga o arquivo contendo a versão mais recente
                 File.Delete("Versao.config");
 
-                //Baixa a ultima versão do Git
-                client.DownloadFile("https://raw.githubusercontent.com/QuavoVo/CalreLor/master/Versao.config", "Versao.config");
+                //Baixa a ultima versão do Git; sem ela não há o que comparar
+                try
+                {
+                    client.DownloadFile("https://raw.githubusercontent.com/QuavoVo/CalreLor/master/Versao.config", "Versao.config");
+                }
+                catch (WebException)
+                {
+                    return;
+                }
 
                 //Pega a versão atual do software
                 var versaoAtual = "v:" + Assembly.GetExecutingAssembly().GetName().Version.ToString();

@@ -48,10 +48,14 @@ namespace Cadastro_DB
             meio = (this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month)));
             dia = (this.interfaceVenda.obterTotalDia(nome) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalDia(nome)));
 
-            meio = Convert.ToDouble(totalUser_1.Text) + (meio / 2) - (meio * this.taxa);
-            dia = Convert.ToDouble(amoutDay_1.Text) + (dia / 2) - (dia * this.taxa);
-            totalUser_1.Text = meio.ToString("N2");
-            amoutDay_1.Text = dia.ToString("N2");
+            // Card 1 adds each member's share only when it holds the administrator.
+            if (this.user1.Text == Properties.Resources.administrador)
+            {
+                meio = Convert.ToDouble(totalUser_1.Text) + (meio / 2) - (meio * this.taxa);
+                dia = Convert.ToDouble(amoutDay_1.Text) + (dia / 2) - (dia * this.taxa);
+                totalUser_1.Text = meio.ToString("N2");
+                amoutDay_1.Text = dia.ToString("N2");
+            }
         }
         /// <summary>
         /// Fee owed to the mall: twice taxa on the total that obterTotalShopping returns. With 2000
