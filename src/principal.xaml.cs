@@ -19,15 +19,14 @@ namespace Cadastro_DB
         public ColaboradorDAO interfaceColaborador { get; private set; }
         public string nomeShopping { get; set; }
         public double taxa { get; set; }
-        public int taxaPorColaborador { get; set; }
+        public int quantidadeColaboradores { get; set; }
         public bool ocultado { get; set; }
         /// <summary>
-        /// Stores the staff count returned by the DAO as an int. calcAdmin starts its divisor from
-        /// this count.
+        /// Stores the staff count returned by the DAO. calcAdmin starts its divisor from this count.
         /// </summary>
-        public void calcularTaxaPorColaborador()
+        public void contarColaboradores()
         {
-            this.taxaPorColaborador = Convert.ToInt32(this.interfaceColaborador.contarColaborador());
+            this.quantidadeColaboradores = this.interfaceColaborador.contarColaborador();
         }
         public void calcColaborador(TextBlock valor, TextBlock amount, string nome)
         {
@@ -35,25 +34,25 @@ namespace Cadastro_DB
             // is halved further down. With taxa 0.025 and 1000 sold this month, 1000 - 1000 * 0.05
             // = 950, then 950 / 2 = 475. A DBNull total, meaning no sales, gives 0 instead of a
             // conversion error.
-            double meio = (this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month)) - ((Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month))) * (this.taxa * 2)));
+            double mes = (this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month)) - ((Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month))) * (this.taxa * 2)));
             // Same rule for today's sales. 200 sold today gives 200 - 10 = 190, halved to 95.
             double dia = (this.interfaceVenda.obterTotalDia(nome) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalDia(nome)) - ((Convert.ToDouble(this.interfaceVenda.obterTotalDia(nome))) * (this.taxa * 2)));
             // The halving is the profit split. It runs after the fee deduction, so each side
             // carries half of the fees.
-            meio = meio / 2;
+            mes = mes / 2;
             dia = dia / 2;
-            valor.Text = meio.ToString("N2");
+            valor.Text = mes.ToString("N2");
             amount.Text = dia.ToString("N2");
             // Reloads the gross totals without fees, for the sum below.
-            meio = (this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month)));
+            mes = (this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(nome, DateTime.Now.Month)));
             dia = (this.interfaceVenda.obterTotalDia(nome) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalDia(nome)));
 
             // Card 1 adds each member's share only when it holds the administrator.
             if (this.user1.Text == Properties.Resources.administrador)
             {
-                meio = Convert.ToDouble(totalUser_1.Text) + (meio / 2) - (meio * this.taxa);
+                mes = Convert.ToDouble(totalUser_1.Text) + (mes / 2) - (mes * this.taxa);
                 dia = Convert.ToDouble(amoutDay_1.Text) + (dia / 2) - (dia * this.taxa);
-                totalUser_1.Text = meio.ToString("N2");
+                totalUser_1.Text = mes.ToString("N2");
                 amoutDay_1.Text = dia.ToString("N2");
             }
         }
@@ -65,12 +64,12 @@ namespace Cadastro_DB
         {
             return (this.interfaceVenda.obterTotalShopping() == DBNull.Value) ? 0 : (Convert.ToDouble(this.interfaceVenda.obterTotalShopping()) * (this.taxa * 2));
         }
-        public void calcAdmin(TextBlock valor, TextBlock amont)
+        public void calcAdmin(TextBlock valor, TextBlock amount)
         {
             // The divisor starts at the staff count. Each non-administrator with sales this month
             // lowers it by one. So it ends as the count of members without month sales, the
             // administrator included when counted.
-            int divisor = this.taxaPorColaborador;
+            int divisor = this.quantidadeColaboradores;
             foreach (Colaborador c in this.interfaceColaborador.listarColaboradores())
             {
                 // Compared against the resource name. A member whose name equals that resource is
@@ -81,21 +80,21 @@ namespace Cadastro_DB
                     divisor--;
                 }
             }
-            double meio = (this.interfaceVenda.obterTotalMes(Properties.Resources.administrador, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(Properties.Resources.administrador, DateTime.Now.Month)));
+            double mes = (this.interfaceVenda.obterTotalMes(Properties.Resources.administrador, DateTime.Now.Month) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalMes(Properties.Resources.administrador, DateTime.Now.Month)));
             double dia = (this.interfaceVenda.obterTotalDia(Properties.Resources.administrador) == DBNull.Value) ? 0.0 : (Convert.ToDouble(this.interfaceVenda.obterTotalDia(Properties.Resources.administrador)));
             // The fee only comes off when the month total is positive. The day value is then
             // adjusted with the same divisor, so a day figure is left gross whenever the month is
             // zero.
-            if (meio > 0)
+            if (mes > 0)
             {
                 // A divisor of 1 uses twice taxa, the same as a regular member. Any other divisor
                 // scales taxa by it. With divisor 3 and 1000: 1000 - 1000 * 0.075 = 925. A divisor
                 // of 0 leaves the value unchanged, and a negative one increases it.
-                meio = (divisor == 1) ? (meio - (meio * (this.taxa * 2))) : (meio - (meio * (this.taxa * divisor)));
+                mes = (divisor == 1) ? (mes - (mes * (this.taxa * 2))) : (mes - (mes * (this.taxa * divisor)));
                 dia = (divisor == 1) ? (dia - ((dia * this.taxa) * 2)) : ((dia - ((dia * this.taxa) * divisor)));
             }
-            valor.Text= meio.ToString("N2");
-            amont.Text = dia.ToString("N2");
+            valor.Text= mes.ToString("N2");
+            amount.Text = dia.ToString("N2");
         }
         /// <summary>
         /// Fills the first card, in order 1 to 12, that is not visible. It picks the shopping,
@@ -569,7 +568,7 @@ namespace Cadastro_DB
         /// </summary>
         private void Window_Activated(object sender, EventArgs e)
         {
-            this.calcularTaxaPorColaborador();
+            this.contarColaboradores();
             if (this.ocultado == false)
             {
                 this.limparCard();
