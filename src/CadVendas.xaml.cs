@@ -29,7 +29,7 @@ namespace Cadastro_DB
         public MeiosPagamento mpAtual { get; set; }
 
         public ServicosProdutos spAtual { get; set; }
-        public ServicoProdutoDAO interfaceSericoProduto { get; private set; }
+        public ServicoProdutoDAO interfaceServicoProduto { get; private set; }
 
         public double taxa { get; set; }
         public double valorVenda { get; private set; }
@@ -63,15 +63,15 @@ namespace Cadastro_DB
                 }
             }
 
-            var totalPargamento = new TextBlock();
+            var totalPagamento = new TextBlock();
 
             // The administrator's figure is the sum of all collaborator halves plus the
             // administrator's own sales net of taxa. For example, collaborator halves of 475.00
             // plus own sales of 200.00 (190.00 net) show 665.00. With no own sales, only the
             // halves are shown.
-            totalPargamento.Text = Cadastro_DB.Properties.Resources.administrador + ": R$ " + ((interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes) == System.DBNull.Value) ? (totalColaboradores) : (totalColaboradores + (Convert.ToDouble(interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes)) - Convert.ToDouble(interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes)) * taxa))).ToString("N2");
-            totalPargamento.Foreground = Brushes.Gray;
-            status.Items.Add(totalPargamento);
+            totalPagamento.Text = Cadastro_DB.Properties.Resources.administrador + ": R$ " + ((interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes) == System.DBNull.Value) ? (totalColaboradores) : (totalColaboradores + (Convert.ToDouble(interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes)) - Convert.ToDouble(interfaceVenda.obterTotalMes(Cadastro_DB.Properties.Resources.administrador, mes)) * taxa))).ToString("N2");
+            totalPagamento.Foreground = Brushes.Gray;
+            status.Items.Add(totalPagamento);
 
             line = new TextBlock();
             line.Text = "|";
@@ -85,9 +85,9 @@ namespace Cadastro_DB
                 {
                     line = new TextBlock();
 
-                    var totalColaborador1 = (interfaceVenda.obterTotalMes(c.nome, mes) == System.DBNull.Value) ? 0 : (Convert.ToDouble(interfaceVenda.obterTotalMes(c.nome, mes)) - Convert.ToDouble(interfaceVenda.obterTotalMes(c.nome, mes)) * taxa) / 2;
+                    var totalColaborador = (interfaceVenda.obterTotalMes(c.nome, mes) == System.DBNull.Value) ? 0 : (Convert.ToDouble(interfaceVenda.obterTotalMes(c.nome, mes)) - Convert.ToDouble(interfaceVenda.obterTotalMes(c.nome, mes)) * taxa) / 2;
 
-                    line.Text = c.nome + ": R$ " + totalColaborador1.ToString("N2");
+                    line.Text = c.nome + ": R$ " + totalColaborador.ToString("N2");
                     line.Foreground = Brushes.Blue;
                     status.Items.Add(line);
 
@@ -101,7 +101,7 @@ namespace Cadastro_DB
 
             // The mall's cut is 5% of the month's gross sales from all staff. For example, 2000.00
             // gross shows 100.00. It falls to 0 when the month has no sales.
-            var totalShopping = ((interfaceVenda.obterTotalMensal(mes) == System.DBNull.Value) ? 0 : Convert.ToDouble(interfaceVenda.obterTotalMensal(mes)) * 0.05);
+            var totalShopping = ((interfaceVenda.obterTotalMensal(mes) == System.DBNull.Value) ? 0 : Convert.ToDouble(interfaceVenda.obterTotalMensal(mes)) * taxa);
             line.Text = Cadastro_DB.Properties.Resources.Shopping + ": R$ " + totalShopping.ToString("N2");
             line.Foreground = Brushes.Red;
             status.Items.Add(line);
@@ -186,7 +186,7 @@ namespace Cadastro_DB
 
             interfaceColaborador = new ColaboradorDAO();
             interfaceMP = new MeiosPagamentoDAO();
-            interfaceSericoProduto = new ServicoProdutoDAO();
+            interfaceServicoProduto = new ServicoProdutoDAO();
             interfaceVenda = new VendaDAO();
 
             this.parcelas.DisplayMemberPath = "nome";
@@ -214,10 +214,10 @@ namespace Cadastro_DB
             this.inputMeioPagamento.SelectedValuePath = "id";
             this.inputMeioPagamento.ItemsSource = this.interfaceMP.listMp();
 
-            // Combo Serviço/Prudto
+            // Combo Serviço/Produto
             this.inputProdutoServico.DisplayMemberPath = "nome";
             this.inputProdutoServico.SelectedValuePath = "id";
-            this.inputProdutoServico.ItemsSource = this.interfaceSericoProduto.listPs();
+            this.inputProdutoServico.ItemsSource = this.interfaceServicoProduto.listPs();
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace Cadastro_DB
 
         private void inputProdutoServico_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            this.spAtual = this.interfaceSericoProduto.pesqPs(Convert.ToInt32(this.inputProdutoServico.SelectedValue));
+            this.spAtual = this.interfaceServicoProduto.pesqPs(Convert.ToInt32(this.inputProdutoServico.SelectedValue));
         }
 
         private void inputMeioPagamento_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -542,13 +542,13 @@ namespace Cadastro_DB
 
                 //Buscando os itens selecionados nas combo box
                 this.mpAtual = this.interfaceMP.pesqMp(Convert.ToInt32(this.inputMeioPagamento.SelectedValue));
-                this.spAtual = this.interfaceSericoProduto.pesqPs(Convert.ToInt32(this.inputProdutoServico.SelectedValue));
+                this.spAtual = this.interfaceServicoProduto.pesqPs(Convert.ToInt32(this.inputProdutoServico.SelectedValue));
                 this.colaboradorAtual = this.interfaceColaborador.pesqPorId(Convert.ToInt32(this.inputNomeColaborador.SelectedValue));
 
 
                 this.inputId.Text = string.Format("{0}", venda.id);
-                this.inputNomeCliente.Text = venda.nome_cliente != null ? venda.nome_cliente.ToString() : "";
-                this.inputValor.Text = string.Format("{0:C}", Convert.ToDecimal(venda.valor));
+                this.inputNomeCliente.Text = venda.nome_cliente ?? "";
+                this.inputValor.Text = string.Format("{0:C}", venda.valor);
                 // The stored value is cached as the base for instalment math, so picking
                 // instalments on a loaded sale starts from what was saved.
                 this.valorVenda = Convert.ToDouble(venda.valor);
@@ -598,16 +598,14 @@ namespace Cadastro_DB
                 // base price in the box and show the fee-inclusive total beside it.
                 if (this.parcelas.SelectedIndex > 0)
                 {
-                    double valor = this.valorVenda;
                     this.taxaCartao.Text = string.Format("{0:C}", total);
-                    this.inputValor.Text = valor.ToString("N2");
+                    this.inputValor.Text = this.valorVenda.ToString("N2");
                     this.valorTaxa.Visibility = System.Windows.Visibility.Visible;
                     this.taxaCartao.Visibility = System.Windows.Visibility.Visible;
                 }
                 else
                 {
-                    double x = (this.valorVenda - (this.valorVenda * 0.046));
-                    this.inputValor.Text = x.ToString("N2");
+                    this.inputValor.Text = (this.valorVenda - (this.valorVenda * 0.046)).ToString("N2");
                     this.valorTaxa.Visibility = System.Windows.Visibility.Hidden;
                     this.taxaCartao.Visibility = System.Windows.Visibility.Hidden;
                 }
