@@ -91,10 +91,9 @@ namespace Cadastro_DB
             }
         }
 
-        public Colaborador usuarioExistente(string sql)
+        public Colaborador usuarioExistente(string login)
         {
-            var user = interfaceDAO.pesqColaborador(sql);
-            return user;
+            return interfaceDAO.pesqColaborador(login);
         }
 
         private void Button_Click_3(object sender, RoutedEventArgs e)
